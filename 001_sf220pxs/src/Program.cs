@@ -1,0 +1,21 @@
+/*
+ * Hands one sf220pxs service instance to ServiceBase.Run, which blocks until the service stops.
+ */
+using System.ServiceProcess;
+
+namespace sf220pxs
+{
+    static class Program
+    {
+        static void Main()
+        {
+            ServiceBase[] ServicesToRun;
+
+            ServicesToRun = new ServiceBase[] 
+			{ 
+				new sf220pxs()
+			};
+            ServiceBase.Run(ServicesToRun);
+        }
+    }
+}
