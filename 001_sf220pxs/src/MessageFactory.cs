@@ -1,5 +1,5 @@
 using sf220pxs.Properties;
-using sf220pxs.Util.Define;
+using MESSAGE_INFO = sf220pxs.Util.Define.MESSAGE_INFO;
 
 namespace sf220pxs
 {

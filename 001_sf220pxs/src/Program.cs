@@ -3,6 +3,8 @@
  */
 using System.ServiceProcess;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("sf220px.Tests")]
+
 namespace sf220pxs
 {
     static class Program

@@ -69,7 +69,6 @@ namespace sf220pxa
             this.btnOK.AccessibleName = null;
             resources.ApplyResources(this.btnOK, "btnOK");
             this.btnOK.BackgroundImage = null;
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Font = null;
             this.btnOK.Name = "btnOK";
             this.btnOK.UseVisualStyleBackColor = true;

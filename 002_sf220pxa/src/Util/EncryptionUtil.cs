@@ -19,8 +19,8 @@ namespace sf220pxa.Util
         {
             TripleDESCryptoServiceProvider tDESCrypto = new TripleDESCryptoServiceProvider();
 
-            DesKey = System.Text.Encoding.ASCII.GetBytes("PLACEHOLDER_DES_KEY_24CH");
-            DesIV = System.Text.Encoding.ASCII.GetBytes("IV_PLHDR");
+            DesKey = System.Text.Encoding.ASCII.GetBytes("REPLACE_WITH_24CHAR_KEY!");
+            DesIV = System.Text.Encoding.ASCII.GetBytes("YOUR__IV");
             
            
            
