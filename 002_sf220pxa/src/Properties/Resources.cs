@@ -1,5 +1,3 @@
-using System;
-
 namespace sf220pxa.Properties {
     // このクラスは StronglyTypedResourceBuilder クラスが ResGen
     // または Visual Studio のようなツールを使用して自動生成されました。
