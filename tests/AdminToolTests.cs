@@ -17,10 +17,7 @@ namespace sf220px.Tests
         [SetUp]
         public void SetUp()
         {
-            root = TestSupport.NewFolder();
-            work = Path.Combine(root, "work");
-            TestSupport.WriteSettings(work, "5,86");
-            TestSupport.ClearEventLog();
+            root = TestSupport.NewRun(out work);
         }
 
         [TearDown]

@@ -19,11 +19,18 @@ namespace sf220px.Tests
         public static string SftsPath { get { return Path.Combine(AppPath, "sfts.xml"); } }
         public static string TargetsPath { get { return Path.Combine(AppPath, "TargetsInfomation.xml"); } }
 
-        public static string NewFolder()
+        /// <summary>
+        /// Makes a new temporary folder, writes sfts.xml with its "work" subfolder as the work
+        /// folder, clears the event log and returns the folder.
+        /// </summary>
+        public static string NewRun(out string work)
         {
-            string path = Path.Combine(Path.GetTempPath(), "sf220px-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(path);
-            return path;
+            string root = Path.Combine(Path.GetTempPath(), "sf220px-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            work = Path.Combine(root, "work");
+            WriteSettings(work, "5,86");
+            ClearEventLog();
+            return root;
         }
 
         public static void WriteSettings(string work, string errorList)
