@@ -82,11 +82,13 @@ namespace sf220px.Tests
             main.Close();
 
             TestSupport.WriteTargets(TestSupport.Target("/scan/a", "/share/a", "pw", 3, 5),
-                                     TestSupport.Target("/scan/b", "/share/b", "pw", 3, 5));
+                                     TestSupport.Target("/scan/b", "/share/b", "pw", 3, 5),
+                                     TestSupport.Target("/scan/c", "", "pw", 3, 5));
             OpenMain();
-            Assert.AreEqual(2, List.Items.Count);
+            Assert.AreEqual(3, List.Items.Count);
             Assert.AreEqual("/scan/b", List.Items[1].SubItems[0].Text);
             Assert.AreEqual("/share/b", List.Items[1].SubItems[1].Text);
+            Assert.AreEqual("", List.Items[2].SubItems[1].Text);
         }
 
         [Test]
@@ -250,6 +252,29 @@ namespace sf220px.Tests
 
             Assert.AreEqual(work, shown);
             StringAssert.Contains("(2001001)", script.Messages[1]);
+            XmlDocument sfts = new XmlDocument();
+            sfts.Load(TestSupport.SftsPath);
+            Assert.AreEqual(newWork, sfts.DocumentElement["Target.Folder.Settings"].InnerText);
+        }
+
+        [Test]
+        public void Option_WithEmptyWorkFolderSetting_ShowsItEmptyAndWritesNewFolder()
+        {
+            TestSupport.WriteSettings("", "5,86");
+            TestSupport.WriteTargets();
+            OpenMain();
+            string shown = null;
+            string newWork = Path.Combine(root, "work2");
+
+            TestSupport.DialogScript script = Run("btnOption", new TestSupport.DialogScript().On<FormEditOption>(f =>
+            {
+                shown = Control<TextBox>(f, "txtTargetFolder").Text;
+                Control<TextBox>(f, "txtTargetFolder").Text = newWork;
+                Click(f, "btnOK");
+            }).Answer(DialogResult.Yes));
+
+            Assert.AreEqual("", shown);
+            Assert.AreEqual(1, script.Messages.Count);
             XmlDocument sfts = new XmlDocument();
             sfts.Load(TestSupport.SftsPath);
             Assert.AreEqual(newWork, sfts.DocumentElement["Target.Folder.Settings"].InnerText);

@@ -54,21 +54,29 @@ namespace sf220px.Tests
             TestSupport.StartService(service);
         }
 
-        [Test]
-        public void Start_MakesVarAndErrorFoldersAndStartsOneMonitorPerFolder()
+        [TestCase(false)]
+        [TestCase(true)]
+        public void Start_MakesVarAndErrorFoldersAndStartsOneMonitorPerFolder(bool emptyWorkFolder)
         {
-            string in1 = Folder("in1", true), in2 = Folder("in2", true);
+            if (emptyWorkFolder)
+            {
+                // The folders of each watched folder then lie under its own path from the root.
+                work = "";
+                TestSupport.WriteSettings(work, "5,86");
+            }
+            string in1 = Folder("in1", true), in2 = Folder("in2", true), in3 = Folder("in3", true);
             Start(TestSupport.Target(in1, Folder("out1", true), "pw", 3, 5),
-                  TestSupport.Target(in2, Folder("out2", true), "pw", 3, 5));
+                  TestSupport.Target(in2, Folder("out2", true), "pw", 3, 5),
+                  TestSupport.Target(in3, "", "pw", 3, 5));
 
-            foreach (string watch in new string[] { in1, in2 })
+            foreach (string watch in new string[] { in1, in2, in3 })
             {
                 Assert.IsTrue(Directory.Exists(Path.Combine(WorkFolder(watch), "var")), watch);
                 Assert.IsTrue(Directory.Exists(Path.Combine(WorkFolder(watch), "Error")), watch);
             }
             Thread[] threads = TestSupport.Field<Thread[]>(service, "threads");
-            Assert.IsTrue(threads[0].IsAlive && threads[1].IsAlive);
-            Assert.IsNull(threads[2]);
+            Assert.IsTrue(threads[0].IsAlive && threads[1].IsAlive && threads[2].IsAlive);
+            Assert.IsNull(threads[3]);
             StringAssert.Contains("サービスが正しく開始されました。", TestSupport.EventLogText());
         }
 
@@ -118,11 +126,17 @@ namespace sf220px.Tests
             Assert.AreEqual(keepsConnecting, lines.Length > 1);
         }
 
-        [Test]
-        public void Retry_ParksFileAndLogsSuccessWhenDestinationAppears()
+        [TestCase(false)]
+        [TestCase(true)]
+        public void Retry_ParksFileAndLogsSuccessWhenDestinationAppears(bool varFolderGone)
         {
             string watch = Folder("in", true), dest = Folder("out", false);
             Start(TestSupport.Target(watch, dest, "pw", 9, 1));
+            if (varFolderGone)
+            {
+                // The move into the var folder fails, so the file is parked from the watched folder.
+                Directory.Delete(Path.Combine(WorkFolder(watch), "var"));
+            }
             File.WriteAllText(Path.Combine(watch, "late.txt"), "late");
             string errorFolder = Path.Combine(WorkFolder(watch), "Error");
 
@@ -137,6 +151,42 @@ namespace sf220px.Tests
             Assert.IsTrue(TestSupport.WaitFor(() => TestSupport.EventLogText().Contains("late.txt"), 5));
             StringAssert.Contains("ファイル転送処理が行われました。", TestSupport.EventLogText());
             Assert.IsFalse(Directory.Exists(parked));
+        }
+
+        [Test]
+        public void Retry_OfFileThatCouldNotBeParked_KeepsTheVarFolder()
+        {
+            string watch = Folder("in", true), dest = Folder("out", false);
+            string varFolder = Path.Combine(WorkFolder(watch), "var");
+            string errorFolder = Path.Combine(WorkFolder(watch), "Error");
+            Start(TestSupport.Target(watch, dest, "pw", 9, 1));
+            // With a file in place of the Error folder, the failed file stays in the var folder.
+            Directory.Delete(errorFolder);
+            File.WriteAllText(errorFolder, "");
+            File.WriteAllText(Path.Combine(watch, "late.txt"), "late");
+
+            Assert.IsTrue(TestSupport.WaitFor(() => File.Exists(Path.Combine(varFolder, "late.txt")), 30));
+            Directory.CreateDirectory(dest);
+
+            Assert.IsTrue(TestSupport.WaitFor(() => TestSupport.EventLogText().Contains("late.txt"), 15));
+            Assert.IsTrue(File.Exists(Path.Combine(dest, "late.txt")));
+            Assert.IsTrue(Directory.Exists(varFolder));
+        }
+
+        [Test]
+        public void Transfer_OfFileHeldOpenPastThePollingTime_GoesOnAndRetriesIt()
+        {
+            string watch = Folder("in", true), dest = Folder("out", true);
+            using (new FileStream(Path.Combine(watch, "held.txt"), FileMode.Create, FileAccess.Write, FileShare.None))
+            {
+                Start(TestSupport.Target(watch, dest, "pw", 9, 1));
+
+                // It can be neither opened nor parked, so it is queued in the watched folder; Mono's
+                // File.Move does not wait for the holder, so the first retry moves it.
+                Assert.IsTrue(TestSupport.WaitFor(() => File.Exists(Path.Combine(dest, "held.txt")), 45));
+            }
+            Assert.IsTrue(TestSupport.WaitFor(() => TestSupport.EventLogText().Contains("held.txt"), 5));
+            Assert.IsTrue(Directory.Exists(watch));
         }
 
         [TestCase(2, 1, 2)]
@@ -172,9 +222,14 @@ namespace sf220px.Tests
             StringAssert.Contains("サービスが正しく終了しました。", TestSupport.EventLogText());
         }
 
-        [Test]
-        public void Install_WritesWorkFolderOfInstallFolderIntoItsSfts()
+        [TestCase(false)]
+        [TestCase(true)]
+        public void Install_WritesWorkFolderOfInstallFolderIntoItsSfts(bool emptySetting)
         {
+            if (emptySetting)
+            {
+                TestSupport.WriteSettings("", "5,86");
+            }
             string dir = root + Path.DirectorySeparatorChar;
             File.Copy(TestSupport.SftsPath, Path.Combine(root, "sfts.xml"));
             sf220pxs.ProjectInstaller installer = new sf220pxs.ProjectInstaller();

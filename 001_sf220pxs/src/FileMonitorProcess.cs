@@ -229,6 +229,13 @@ namespace sf220pxs
                         varPathData = this.m_VarPath + Path.DirectorySeparatorChar + srcFilename;
                         movePathData = this.m_MovePath + Path.DirectorySeparatorChar + srcFilename;
 
+                        // A file that could not be parked is already queued under its path here,
+                        // and RetryFileMove moves it.
+                        if (errorInfo.ContainsKey(receivePathData))
+                        {
+                            continue;
+                        }
+
                         // The size is read while the file is still in the watched folder. All
                         // files in one pass share the same start time.
                         Hashtable logInfo = CreateFileInfo(startTime, receivePathData);
@@ -252,7 +259,7 @@ namespace sf220pxs
                         else
                         {
                             // 移動したファイルをerrorInfoに登録
-                            AddErrorInfo(ref errorInfo, varPathData, logInfo);
+                            AddErrorInfo(ref errorInfo, receivePathData, logInfo);
                         }
                     }
 
@@ -265,13 +272,14 @@ namespace sf220pxs
         }
 
         /// <summary>
-        /// Waits until the source can be opened with FileShare.None, meaning no other process still
-        /// holds it open. It then closes the file and moves it. It returns false only when the
-        /// close or the move throws.
+        /// Waits up to the polling time until the source can be opened with FileShare.None, meaning
+        /// no other process still holds it open. It then closes the file and moves it. It returns
+        /// false when the source is missing, stays held open, or the close or the move throws.
         /// </summary>
         private bool MoveFile(string srcpath, string movepath)
         {
             Stream stream = null;
+            int count = 0;
             try
             {
                 do
@@ -280,14 +288,14 @@ namespace sf220pxs
                     {
 
                         // A missing source ends the loop with the stream still null. Nothing is
-                        // moved, and the method returns true.
+                        // moved, and the method returns false.
                         if (!System.IO.File.Exists(srcpath))
                         {
                             break;
                         }
 
-                        // Each failed open is retried after a one-second sleep for as long as the
-                        // open keeps throwing.
+                        // Each failed open is retried after a one-second sleep, for up to the
+                        // polling time.
                         System.IO.FileStream fs = System.IO.File.Open(srcpath, System.IO.FileMode.Open,
                             System.IO.FileAccess.Read, System.IO.FileShare.None);
                         stream = fs as System.IO.Stream;
@@ -302,7 +310,7 @@ namespace sf220pxs
                     {
                         Thread.Sleep(1000);
                     }
-                } while (null == stream);
+                } while (null == stream && ++count < Define.PollingTime);
 
                 if (null != stream)
                 {
@@ -314,7 +322,7 @@ namespace sf220pxs
                     System.IO.File.Move(srcpath, movepath);
                 }
 
-                return true;
+                return null != stream;
             }
             catch
             {
@@ -366,10 +374,10 @@ namespace sf220pxs
                                 // A retry moves the file straight to the share, without passing
                                 // through the var folder.
                                 File.Move(p, p_move);
-                                // After a successful move, the folder that held the file is
-                                // deleted once it has no entries left.
+                                // After a successful move, the dated error subfolder that held the
+                                // file is deleted once it has no entries left.
                                 string p_dir = System.IO.Directory.GetParent(p).ToString();
-                                if (System.IO.Directory.GetFileSystemEntries(p_dir).Length == 0)
+                                if (System.IO.Directory.GetParent(p_dir).ToString() == this.m_ErrorPath && System.IO.Directory.GetFileSystemEntries(p_dir).Length == 0)
                                 {
                                     System.IO.Directory.Delete(p_dir, true);
                                 }

@@ -65,7 +65,7 @@ namespace sf220pxs
                         string name = xParam.Name;
                         if (name.Equals(key))
                         {
-                            xParam.FirstChild.Value = value;
+                            xParam.InnerText = value;
                             xmldoc.Save(path);
                             bret = true;
                             break;

@@ -135,12 +135,11 @@ namespace sf220pxs.Util
         {
             try
             {
-                // Only FormatException is caught. Text that is too large for an int, or null,
-                // makes int.Parse throw to the caller.
+                // Text that is not a number, too large for an int, or null gives false.
                 int ret = int.Parse(value);
                 return true;
             }
-            catch(FormatException f)
+            catch(Exception f)
             {
                 string errstr;
                 errstr = f.StackTrace;

@@ -34,7 +34,7 @@ namespace sf220pxs.Util
                     string name = xParam.Name;
                     if (name.Equals(key))
                     {
-                        value = xParam.FirstChild.Value;
+                        value = xParam.FirstChild == null ? "" : xParam.FirstChild.Value;
                         break;
                     }
                     i++;
@@ -161,7 +161,7 @@ namespace sf220pxs.Util
                             string name = childNode.Name;
                             if (name.Equals("path"))
                             {
-                                storageList.Add(childNode.FirstChild.Value);
+                                storageList.Add(childNode.FirstChild == null ? "" : childNode.FirstChild.Value);
                                 break;
                             }
                             j++;
@@ -226,7 +226,7 @@ namespace sf220pxs.Util
                                 string name = childNode.Name;
                                 if (name.Equals(key))
                                 {
-                                    childNode.FirstChild.Value = value;
+                                    childNode.InnerText = value;
                                     xmldoc.Save(path);
                                     bret = true;
                                     break;
@@ -274,7 +274,7 @@ namespace sf220pxs.Util
             catch (FileNotFoundException e)
             {
                 string id = e.StackTrace;
-                return true;
+                return false;
             }
 
         }
@@ -409,7 +409,7 @@ namespace sf220pxs.Util
                     string name = xParam.Name;
                     if (name.Equals(key))
                     {
-                        xParam.FirstChild.Value = value;
+                        xParam.InnerText = value;
                         xmldoc.Save(path);
                         bret = true;
                         break;
@@ -472,7 +472,7 @@ namespace sf220pxs.Util
                     string name = xParam.Name;
                     if (name.Equals(key))
                     {
-                        xParam.FirstChild.Value = value;
+                        xParam.InnerText = value;
                         xmldoc.Save(confPath);
                         bret = true;
                         break;
@@ -499,7 +499,7 @@ namespace sf220pxs.Util
             catch (FileNotFoundException e)
             {
                 string id = e.StackTrace;
-                return true;
+                return false;
             }
 
         }

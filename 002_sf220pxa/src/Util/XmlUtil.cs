@@ -32,7 +32,7 @@ namespace sf220pxa.Util
                 {
                     if (node.Name.Equals(key))
                     {
-                        ret = node.FirstChild.Value;
+                        ret = node.FirstChild == null ? "" : node.FirstChild.Value;
                         break;
                     }
                 }
@@ -151,7 +151,7 @@ namespace sf220pxa.Util
                             if (childNode.Name.Equals("path"))
                             {
 
-                                storageList.Add(childNode.FirstChild.Value);
+                                storageList.Add(childNode.FirstChild == null ? "" : childNode.FirstChild.Value);
                                 break;
 
                             }
@@ -454,7 +454,7 @@ namespace sf220pxa.Util
                     if (node.Name.Equals(key))
                     {
 
-                        node.FirstChild.Value = value;
+                        node.InnerText = value;
                         xmlDoc.Save(fileName);
                         writeFlag = true;
                         break;
@@ -514,7 +514,7 @@ namespace sf220pxa.Util
                     if (node.Name.Equals(key))
                     {
 
-                        node.FirstChild.Value = value;
+                        node.InnerText = value;
                         xmlDoc.Save(fileName);
                         writeFlag = true;
                         break;
@@ -540,7 +540,7 @@ namespace sf220pxa.Util
             catch (FileNotFoundException fe)
             {
                 String stack = fe.StackTrace;
-                return true;
+                return false;
             }
             
         }
