@@ -377,7 +377,8 @@ namespace sf220pxs
                                 // After a successful move, the dated error subfolder that held the
                                 // file is deleted once it has no entries left.
                                 string p_dir = System.IO.Directory.GetParent(p).ToString();
-                                if (System.IO.Directory.GetParent(p_dir).ToString() == this.m_ErrorPath && System.IO.Directory.GetFileSystemEntries(p_dir).Length == 0)
+                                if (System.IO.Directory.GetParent(p_dir).ToString() == this.m_ErrorPath &&
+                                    System.IO.Directory.GetFileSystemEntries(p_dir).Length == 0)
                                 {
                                     System.IO.Directory.Delete(p_dir, true);
                                 }
