@@ -32,7 +32,7 @@ namespace sf220pxs.Util
         /// <param name="path">移送先のパス</param>
         /// <param name="user">ユーザー名</param>
         /// <param name="password">パスワード</param>
-        /// <returns>NewworkErrorCodeのエラーコード</returns>
+        /// <returns>NetworkErrorCodeのエラーコード</returns>
         public static int ConnectDisk(string path, string user, string password)
         {
             NETRESOURCE netResource = new NETRESOURCE();
@@ -46,7 +46,7 @@ namespace sf220pxs.Util
         /// 移送先フォルダの接続を切断する
         /// </summary>
         /// <param name="path">移送先のパス</param>
-        /// <returns>NewworkErrorCodeのエラーコード</returns>
+        /// <returns>NetworkErrorCodeのエラーコード</returns>
         public static int DisConnectDisk(string path)
         {
             return WNetCancelConnection2(path, 0, true);

@@ -1,6 +1,6 @@
 namespace sf220pxs.Util
 {
-    class NewworkErrorCode
+    class NetworkErrorCode
     {
         public const uint NO_ERROR = 0;
         public const uint ERROR_ACCESS_DENIED = 5;
