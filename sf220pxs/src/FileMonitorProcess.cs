@@ -175,7 +175,7 @@ namespace sf220pxs
                     CheckNetworkErrorCode(retCode);
                     // Any nonzero result is appended to the network debug file, if one is
                     // configured.
-                    if (0 != (long)retCode)
+                    if (NetworkErrorCode.NO_ERROR != retCode)
                     {
                         OutNetworkErrorLog(retCode);
                     }
@@ -296,9 +296,8 @@ namespace sf220pxs
 
                         // Each failed open is retried after a one-second sleep, for up to the
                         // polling time.
-                        System.IO.FileStream fs = System.IO.File.Open(srcpath, System.IO.FileMode.Open,
+                        stream = System.IO.File.Open(srcpath, System.IO.FileMode.Open,
                             System.IO.FileAccess.Read, System.IO.FileShare.None);
-                        stream = fs as System.IO.Stream;
 
                         if (null != stream)
                         {
@@ -404,7 +403,7 @@ namespace sf220pxs
                         {
                             // The entry is not yet due, so the wait grows by this pass's elapsed
                             // seconds.
-                            interval = (int)interval + progressTime;
+                            interval = interval + progressTime;
                             EditErrorInfo(ref errorInfo, (string)_enum.Key, retry, interval, false);
                         }
                     }
@@ -596,7 +595,7 @@ namespace sf220pxs
             // dated error subfolder, in that order. It returns the first path that exists, or an
             // empty string when none is found or a check throws.
             char p = Path.DirectorySeparatorChar;
-            string pathstr = (string)p.ToString();
+            string pathstr = p.ToString();
 
             try
             {
