@@ -8,24 +8,24 @@ namespace sf220pxa.Util
   {
     public static string[] SplitPathString(string value)
     {
-      string[] munavarray = value.Split(Path.DirectorySeparatorChar);
-      for (int i = 0; i < munavarray.Length; i++)
+      string[] strArray = value.Split(Path.DirectorySeparatorChar);
+      for (int i = 0; i < strArray.Length; i++)
       {
-        string tmp = munavarray[i].Replace(Path.VolumeSeparatorChar, ' ').Trim();
-        munavarray[i] = tmp;
+        string tmp = strArray[i].Replace(Path.VolumeSeparatorChar, ' ').Trim();
+        strArray[i] = tmp;
       }
 
-      return munavarray;
+      return strArray;
     }
     public static string GetDataFolder(string target, string path)
     {
       string folder = target;
       try
       {
-        string[] Array = SplitPathString(path);
-        for (int i = 0; i < Array.Length; i++)
+        string[] dataArray = SplitPathString(path);
+        for (int i = 0; i < dataArray.Length; i++)
         {
-          folder = folder + Path.DirectorySeparatorChar + Array[i];
+          folder = folder + Path.DirectorySeparatorChar + dataArray[i];
         }
         return folder;
       }
@@ -41,16 +41,16 @@ namespace sf220pxa.Util
       try
       {
         string tmp = path.Replace(basepath, "").Trim();
-        string[] Array = tmp.Split(Path.DirectorySeparatorChar);
-        for (int i = 0; i < Array.Length; i++)
+        string[] dataArray = tmp.Split(Path.DirectorySeparatorChar);
+        for (int i = 0; i < dataArray.Length; i++)
         {
           if (i == 1)
           {
-            target = target + Array[i] + Path.VolumeSeparatorChar + Path.DirectorySeparatorChar;
+            target = target + dataArray[i] + Path.VolumeSeparatorChar + Path.DirectorySeparatorChar;
           }
           else if (i != 0)
           {
-            target = target + Array[i] + Path.DirectorySeparatorChar;
+            target = target + dataArray[i] + Path.DirectorySeparatorChar;
           }
         }
         return target;
