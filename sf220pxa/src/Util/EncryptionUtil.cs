@@ -17,8 +17,6 @@ namespace sf220pxa.Util
 
         public EncryptionUtil()
         {
-            TripleDESCryptoServiceProvider tDESCrypto = new TripleDESCryptoServiceProvider();
-
             DesKey = System.Text.Encoding.ASCII.GetBytes("REPLACE_WITH_24CHAR_KEY!");
             DesIV = System.Text.Encoding.ASCII.GetBytes("YOUR__IV");
             

@@ -84,7 +84,7 @@ namespace sf220pxa.Util
     {
       try
       {
-        int i = Int32.Parse(value);
+        Int32.Parse(value);
         return true;
       }
       catch

@@ -336,7 +336,6 @@ namespace sf220pxa.Util
         {
             try
             {
-                bool flg = false;
                 XmlDocument xmlDoc = new XmlDocument();
 
                 String fileName = StringUtil.GetApplicationPath() + Path.DirectorySeparatorChar +
@@ -355,7 +354,7 @@ namespace sf220pxa.Util
                     return true;
                 }
 
-                return flg;
+                return false;
             }
             catch (XmlException xe)
             {

@@ -17,12 +17,8 @@ namespace sf220pxs.Util
         public EncryptionUtil()
         {
             //鍵、初期ベクトルを設定
-            TripleDESCryptoServiceProvider cTripleDes =
-                new TripleDESCryptoServiceProvider();
             DesKey = Encoding.ASCII.GetBytes("REPLACE_WITH_24CHAR_KEY!");
             DesIV = Encoding.ASCII.GetBytes("YOUR__IV");
-            cTripleDes.Key = Encoding.ASCII.GetBytes("REPLACE_WITH_24CHAR_KEY!");
-            cTripleDes.IV = Encoding.ASCII.GetBytes("YOUR__IV");
         }
 
         // 暗号化

@@ -136,7 +136,7 @@ namespace sf220pxs.Util
             try
             {
                 // Text that is not a number, too large for an int, or null gives false.
-                int ret = int.Parse(value);
+                int.Parse(value);
                 return true;
             }
             catch(Exception f)
