@@ -1,9 +1,3 @@
-using System.ComponentModel;
-using System.Configuration.Install;
-using System.Diagnostics;
-using System.ServiceProcess;
-using System.Text;
-
 namespace sf220pxs.Properties {
     // このクラスは StronglyTypedResourceBuilder クラスが ResGen
     // または Visual Studio のようなツールを使用して自動生成されました。
