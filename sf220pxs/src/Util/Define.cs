@@ -22,7 +22,7 @@ namespace sf220pxs.Util
         public const string NetworkErrorFileTag = "Debug.Filename";             // デバックファイル名情報
 
         // ファイルの文字列
-        public const string UCNSymbol = @"\\";
+        public const string UNCSymbol = @"\\";
         /// <summary>
         /// These tags double as the keys that the FileMonitorProcess constructor reads from its
         /// parameter Hashtable.
